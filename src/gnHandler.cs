@@ -65,7 +65,13 @@ public class gnHandler : MonoBehaviour
         GameNodes.AddRange(GameObject.FindGameObjectsWithTag("GameNodes"));
     }
 
+    /// <summary>
+    /// A round starts from this scene's nodes alone, since the static list outlives a scene load.
+    /// </summary>
     public void startGame()
     {
+        GameNodes.Clear();
+        AddToList();
+        Randomizer();
     }
 }
