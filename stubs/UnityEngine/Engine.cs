@@ -50,12 +50,8 @@ namespace UnityEngine
             {
                 return;
             }
-            foreach (GameObject gone in objects.Where(o => !o.kept).ToList())
-            {
-                gone.destroyed = true;
-                objects.Remove(gone);
-            }
-            invokes.RemoveAll(i => i.target.gameObject.destroyed);
+            objects.RemoveAll(o => !o.kept);
+            invokes.RemoveAll(i => !objects.Contains(i.target.gameObject));
             SceneManager.activeScene = new Scene { name = pendingScene };
             pendingScene = null;
             buildScene(SceneManager.activeScene.name);

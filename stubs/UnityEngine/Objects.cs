@@ -28,7 +28,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         readonly HashSet<Component> awoken = new HashSet<Component>();
         internal bool kept;
-        internal bool destroyed;
 
         public string tag = "Untagged";
         public Transform transform { get; }
