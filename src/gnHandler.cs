@@ -57,20 +57,20 @@ public class gnHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// This appends without clearing first. A second call adds each tagged node again and doubles
-    /// its odds in Randomizer.
+    /// The list is cleared first, since it is static and outlives a scene load: it holds this
+    /// scene's tagged nodes alone, each once.
     /// </summary>
     public void AddToList()
     {
+        GameNodes.Clear();
         GameNodes.AddRange(GameObject.FindGameObjectsWithTag("GameNodes"));
     }
 
     /// <summary>
-    /// A round starts from this scene's nodes alone, since the static list outlives a scene load.
+    /// A round gathers this scene's nodes, then marks one of them Ready.
     /// </summary>
     public void startGame()
     {
-        GameNodes.Clear();
         AddToList();
         Randomizer();
     }
