@@ -9,13 +9,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job played through the start program's scenes and commands, from a fresh PlayerPrefs file.
+/// The menu, its buttons and the minigame, played through the start program's scenes and commands,
+/// each test from a fresh PlayerPrefs file.
 /// </summary>
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
     readonly string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
 
-    public JobTests()
+    public GameTests()
     {
         Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
         gnHandler.Completed = false;
